@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class FPSDisplay : MonoBehaviour {
+	float deltaTime = 0.0f;
+	
+	void Update () {
+		// Moves the average 10% toward each frame's time: 0.016 s followed by a 0.026 s frame
+		// gives 0.017 s.
+		deltaTime += (Time.deltaTime - deltaTime) * 0.1f;
+	}
+
+	void OnGUI () {
+		int w = Screen.width, h = Screen.height;
+		
+		GUIStyle style = new GUIStyle();
+		// Uses integer math: at 1080 px height, this gives 21 px.
+		Rect rect = new Rect(0, 0, w, h * 2 / 100);
+		style.alignment = TextAnchor.UpperLeft;
+		style.fontSize = h * 2 / 100;
+		style.normal.textColor = new Color (0.0f, 0.0f, 0.5f, 1.0f);
+		float msec = deltaTime * 1000.0f;
+		float fps = 1.0f / deltaTime;
+		string text = string.Format("{0:0.0} ms ({1:0.} fps)", msec, fps);
+		GUI.Label(rect, text, style);
+		
+	}
+}
