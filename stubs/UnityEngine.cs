@@ -28,6 +28,7 @@ namespace UnityEngine {
 			PlayerPrefs.keys.Clear();
 			QualitySettings.level = 0;
 			GUI.lastText = null;
+			Time.deltaTime = 1 / 60f;
 			time = 0;
 			frame = 0;
 		}
