@@ -103,6 +103,7 @@ public class AdmobAds : MonoBehaviour
     {
         if (!reklamsatinalindimi)
         {
+            if (bannerView != null) bannerView.Destroy();
             bannerView = new BannerView(bannerId, AdSize.Banner, AdPosition.Top);
             bannerView.OnAdLoaded += this.HandleOnAdLoaded;
             bannerView.LoadAd(request);
@@ -208,6 +209,7 @@ public class AdmobAds : MonoBehaviour
     {
         if (!interstitial.IsLoaded())
         {
+            interstitial.Destroy();
             interstitial = new InterstitialAd(interstitialId);
             requestInterstitial = new AdRequest.Builder().Build();
             interstitial.LoadAd(requestInterstitial);

@@ -57,6 +57,8 @@ namespace GoogleMobileAds.Api {
 			loaded = false;
 			Console.WriteLine("interstitial shown");
 		}
+
+		public void Destroy () { Console.WriteLine("interstitial destroyed"); }
 	}
 
 	public class RewardBasedVideoAd {

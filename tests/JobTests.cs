@@ -60,7 +60,7 @@ public class JobTests {
 		Frames(1);
 		AdmobAds.Instance.bannersil();
 		AdmobAds.Instance.bannersil();
-		Assert.Equal("banner shown at Top\nbanner destroyed\n", shown.ToString());
+		Assert.Equal("banner destroyed\nbanner shown at Top\nbanner destroyed\n", shown.ToString());
 		AdmobAds.Instance.HandleOnAdFailedToLoad(null, null);
 		Assert.EndsWith("destroyed\nbanner destroyed\n", shown.ToString());
 	}
