@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 // The stand-ins hold static state: each test starts from a fresh engine and scene 0, as a launch.
-public class JobTests {
+public class GameTests {
 
 	static StringWriter Launch () {
 		Engine.Reset();
